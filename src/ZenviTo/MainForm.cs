@@ -487,33 +487,11 @@ namespace ZenviTo
         }
         
         /// <summary>
-        /// CRC-16 with polynomial 0x1021 and start value 0, one byte at a time from the high bit.
-        /// Empty input or a count of 0 returns 0.
+        /// CRC-16 (xmodem)，计算见CRC.CRC16
         /// </summary>
         short crc_xmodem_caculate(byte[] ptr, int count)
         {
-            short crc = 0;
-            int i;
-            int j = 0;
-            short nsum = 0;
-
-            while (--count >= 0)
-            {
-                nsum = ptr[j];
-                nsum <<= 8;
-                crc ^= nsum;
-                for (i = 0; i < 8; i++)
-                {
-                    if ((crc & 0x8000) > 0)
-                        crc = (short)((crc << 1) ^ 0x1021);
-                    else
-                    {
-                        crc <<= 1;
-                    }
-                }
-                ++j;
-            }
-            return crc;
+            return (short)CRC.CRC16(ptr, (ushort)count);
         }
 
         private void label19_Click(object sender, EventArgs e)
