@@ -60,6 +60,30 @@ static int load(void)
     return 1;
 }
 
+static void save(void)
+{
+    FILE *f = fopen(getenv("CH375_DEVICE"), "w");
+    size_t i;
+    int j, k;
+
+    if (!f)
+        return;
+    fprintf(f, "sn %X\n", dev.sn);
+    for (i = 0; i < NFIELDS; i++) {
+        fputs(fields[i].name, f);
+        for (k = 0; k < fields[i].n; k++)
+            fprintf(f, " %u", fields[i].v[k]);
+        fputc('\n', f);
+    }
+    for (j = 0; j < dev.nrec; j++) {
+        fputs("record", f);
+        for (k = 0; k < 8; k++)
+            fprintf(f, " %u", dev.rec[j][k]);
+        fputc('\n', f);
+    }
+    fclose(f);
+}
+
 static unsigned short crc16(const uint8_t *p, int n)
 {
     unsigned short crc = 0;
@@ -127,6 +151,46 @@ static void get_info(uint8_t *a)
     put16(a + 31, dev.exportcount);
 }
 
+/* 0x11：保存速度、保存间隔、工作时间、动态保存和时钟 */
+static void set_config(const uint8_t *q)
+{
+    int k;
+
+    dev.speed = q[1];
+    dev.interval = get16(q + 2);
+    for (k = 0; k < 4; k++)
+        dev.worktime[k] = q[4 + k];
+    dev.dynamic = q[8];
+    for (k = 0; k < 6; k++)
+        dev.clock[k] = q[10 + k];
+}
+
+/* 0x20：从环上位置 pos 起最多 count 条记录，不超过写位置，一帧最多 5 条；
+ * 每条 9 字节：年，月|秒低4位<<4，日|秒第4..5位<<6，分，时，进、出（低字节在前） */
+static void read_rows(const uint8_t *q, uint8_t *a)
+{
+    unsigned pos = get16(q + 1), first = (pos + RING - dev.readpos) % RING, n = 0;
+    uint8_t *row = a + 9;
+
+    put16(a + 1, dev.sn);
+    put16(a + 3, dev.sn >> 16);
+    while (n < q[3] && n < 5 && first + n < (unsigned)dev.nrec) {
+        const unsigned *r = dev.rec[first + n];
+        row[0] = r[0];
+        row[1] = r[1] | (r[5] & 0x0F) << 4;
+        row[2] = r[2] | (r[5] & 0x30) << 2;
+        row[3] = r[4];
+        row[4] = r[3];
+        put16(row + 5, r[6]);
+        put16(row + 7, r[7]);
+        row += 9;
+        n++;
+    }
+    put16(a + 5, (pos + n) % RING);
+    a[7] = first + n >= (unsigned)dev.nrec;
+    a[8] = n;
+}
+
 void *CH375OpenDevice(uint32_t iIndex)
 {
     const char *path = getenv("CH375_DEVICE");
@@ -164,6 +228,28 @@ int CH375WriteRead(uint32_t iIndex, void *iWriteBuffer, void *oReadBuffer, uint3
     switch (q[0]) {
     case 0x10:
         get_info(a);
+        break;
+    case 0x11:
+        set_config(q);
+        save();
+        break;
+    case 0x20:
+        read_rows(q, a);
+        break;
+    case 0x21:
+        /* SN 相符时丢掉全部记录 */
+        if ((get16(q + 1) | get16(q + 3) << 16) == dev.sn) {
+            dev.readpos = dev.exportpos = writepos();
+            dev.exportcount = 0;
+            dev.nrec = 0;
+            a[1] = 0xAC;
+            save();
+        }
+        break;
+    case 0x30:
+        dev.exportpos = get16(q + 1);
+        dev.exportcount = get16(q + 3);
+        save();
         break;
     }
     put16(a + 62, crc16(a, 62));
