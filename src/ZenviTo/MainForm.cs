@@ -625,7 +625,7 @@ namespace ZenviTo
                         if (!DateTime.TryParse(dtStr, out curr_dt))
                         {
                             SysMsg.AddMsg(MSG_DateFormatErr + dtStr);
-                            rowStartPos += 10;
+                            rowStartPos += 9;
                             ++ij;
                             continue;
                         }
