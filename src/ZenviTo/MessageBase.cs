@@ -146,10 +146,10 @@ namespace ZenviTo
         {
             try
             {
-                string checkstr = GetCheckString(ckdata);
                 // Reads the command first, so the half-length rule follows the received command
                 // code.
                 _Cmd = Convert.ToInt16(ckdata.Substring(5, 2), 16);
+                string checkstr = GetCheckString(ckdata);
                 Int32 dl = Convert.ToInt32(ckdata.Substring(7, 2), 16);
                 if (IsHalfLength) dl *= 2;
                 // Needs room for the header, the data, 2 checksum characters and ETX after STX.
