@@ -52,6 +52,12 @@ namespace ZenviTo.Tests
     
         private static readonly string ExportDir = Path.Combine(ExeDir, "导出");
 
+        private static void ClearExports()
+        {
+            if (Directory.Exists(ExportDir))
+                Directory.Delete(ExportDir, true);
+        }
+
         private static string[] Csv(string day)
         {
             return File.ReadAllLines(Path.Combine(ExportDir, "12345678_" + day + ".csv"));
@@ -106,8 +112,7 @@ namespace ZenviTo.Tests
         [Fact]
         public void ExportWritesDailyCsvOnceAndSkipsBadDates()
         {
-            if (Directory.Exists(ExportDir))
-                Directory.Delete(ExportDir, true);
+            ClearExports();
             string counter = NewCounter();
             using (MainForm form = Show())
             {
@@ -124,7 +129,7 @@ namespace ZenviTo.Tests
                 Assert.Equal(4, Csv("20240106").Length);
             }
 
-            Directory.Delete(ExportDir, true);
+            ClearExports();
             NewCounter("24 2 1 8 0 1 1 2", "24 13 1 8 0 2 3 4", "24 2 1 8 0 3 5 6", "24 2 1 8 0 4 7 8");
             using (MainForm form = Show())
             {
@@ -160,8 +165,7 @@ namespace ZenviTo.Tests
         [Fact]
         public void AgainExportRewindsSoNextExportRepeatsRows()
         {
-            if (Directory.Exists(ExportDir))
-                Directory.Delete(ExportDir, true);
+            ClearExports();
             string counter = NewCounter();
             using (MainForm form = Show())
             {
@@ -179,8 +183,7 @@ namespace ZenviTo.Tests
         [Fact]
         public void CacheDirectoryIsCreatedAndHandedToDesktop()
         {
-            if (Directory.Exists(ExportDir))
-                Directory.Delete(ExportDir, true);
+            ClearExports();
             NoCounter();
             using (MainForm form = Show())
             {
