@@ -49,6 +49,12 @@ namespace UsbLibrary
             return new IntPtr(1);
         }
 
+        protected static bool SetupDiDestroyDeviceInfoList(IntPtr lpInfoSet)
+        {
+            devices = new string[0];
+            return true;
+        }
+
         protected static bool SetupDiEnumDeviceInterfaces(IntPtr lpDeviceInfoSet, uint nDeviceInfoData, ref Guid gClass, uint nIndex, ref DeviceInterfaceData oInterfaceData)
         {
             if (nIndex >= devices.Length)
@@ -66,8 +72,13 @@ namespace UsbLibrary
             return false;
         }
 
+        /// <summary>
+        /// 与Windows相同，cbSize须是本进程里 SP_DEVICE_INTERFACE_DETAIL_DATA_A 的大小：64位为8，32位为5
+        /// </summary>
         protected static bool SetupDiGetDeviceInterfaceDetail(IntPtr lpDeviceInfoSet, ref DeviceInterfaceData oInterfaceData, ref DeviceInterfaceDetailData oDetailData, uint nDeviceInterfaceDetailDataSize, ref uint nRequiredSize, IntPtr lpDeviceInfoData)
         {
+            if (oDetailData.Size != (IntPtr.Size == 8 ? 8 : 5))
+                return false;
             oDetailData.DevicePath = devices[(int)oInterfaceData.Reserved];
             return true;
         }

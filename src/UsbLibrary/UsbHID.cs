@@ -74,6 +74,7 @@ namespace UsbLibrary
                 }
                 nIndex++;
             }
+            Win32Usb.SetupDiDestroyDeviceInfoList(hInfoSet);
             return Devs;
         }
         //打开设备  默认打开第一个设备
@@ -132,12 +133,14 @@ namespace UsbLibrary
                     if (OpenDeviece(strDevicePath) == true)
                     {
                         IsOpen = true;
+                        Win32Usb.SetupDiDestroyDeviceInfoList(hInfoSet);
                         return true;
                     }
                 }
                 nIndex++;
             }
 
+            Win32Usb.SetupDiDestroyDeviceInfoList(hInfoSet);
             return false;
 
         }
@@ -179,6 +182,7 @@ namespace UsbLibrary
                 }
                 else
                 {
+                    Win32Usb.CloseHandle(m_hHandle);
                     throw HIDDeviceException.GenerateWithWinError("GetPreparsedData failed");
                 }
             }
@@ -299,7 +303,8 @@ namespace UsbLibrary
             if (Win32Usb.SetupDiGetDeviceInterfaceDetail(hInfoSet, ref oInterface, IntPtr.Zero, 0, ref nRequiredSize, IntPtr.Zero) == false)
             {
                 DeviceInterfaceDetailData oDetail = new DeviceInterfaceDetailData();
-                oDetail.Size = 5;
+                // cbSize 是结构头的大小：64 位进程为 8，32 位为 5
+                oDetail.Size = IntPtr.Size == 8 ? 8 : 5;
                 if (Win32Usb.SetupDiGetDeviceInterfaceDetail(hInfoSet, ref oInterface, ref oDetail, nRequiredSize, ref nRequiredSize, IntPtr.Zero))
                 {
                     return oDetail.DevicePath;
