@@ -51,6 +51,7 @@ namespace ZenviTo
         public string GetTime()
         {
             Cmd = 0x23;
+            Data = "";
             return GetCmdData();
         }
         public string SetPCIndex(int index)

@@ -42,6 +42,7 @@ namespace ZenviTo
         private string MSG_CacheCleanning = "清除缓存......";
         private string MSG_CLrExporting = "清空导出记录.....";
         private string MSG_EndSet = "【完成设置！】************";
+        private string MSG_SetFail = "设置失败！";
         private string MSG_DownloadParameter = "下载参数......";
         private string MSG_CleanSuccess = "清除成功！";
         private string MSG_CleanFail = "清除失败！";
@@ -226,17 +227,17 @@ namespace ZenviTo
             btSendDataBuf[btSendDataBuf.Length - 1] = (byte)((uk >> 8) & 0xff);
             byte[] readdata = new byte[64];
             int exportLen = btSendDataBuf.Length;
-            CH375DLL.CH375WriteRead(index, ref btSendDataBuf[0], ref readdata[0], ref exportLen);
+            bool setok = CH375DLL.CH375WriteRead(index, ref btSendDataBuf[0], ref readdata[0], ref exportLen);
             CH375DLL.CH375CloseDevice(index);
             if (readdata != null)
             {
-
+                setok = setok && readdata[0] == 0x11;
             }
 
             progress = 100;
             SoundPlayer player = new SoundPlayer(Resources.wav_beep);
             player.PlaySync();
-            SysMsg.AddMsg(MSG_EndSet);
+            SysMsg.AddMsg(setok ? MSG_EndSet : MSG_SetFail);
             Interlocked.Exchange(ref OnSet, 0);
             OnFinish();
         }
@@ -315,6 +316,7 @@ namespace ZenviTo
                 worktime_eminute = ii;
 
             cbChangeSV = this.cbChangeSave.Checked;
+            OnDownload = true;
             ThreadPool.QueueUserWorkItem(delegate (object obj)
             {
                 thdDownSet();
@@ -440,7 +442,7 @@ namespace ZenviTo
                         // of these checks is needed for that reason.
                         if (readdata[17] > 12 || readdata[17] < 1)
                             readdata[17] = 1;
-                        if (readdata[18] > 31 || readdata[18] < 1)
+                        if (readdata[18] > DateTime.DaysInMonth(2000 + readdata[16], readdata[17]) || readdata[18] < 1)
                             readdata[18] = 1;
                         if (readdata[19] > 23)
                             readdata[19] = 0;
@@ -469,7 +471,8 @@ namespace ZenviTo
         /// <summary>
         /// Polls every 2 s for the device with the two IDs shown. It skips GetInfo while an export
         /// runs, because the export changes ImportReadPos and ImportReadLen itself, and a poll
-        /// would overwrite them.
+        /// would overwrite them. A write of the settings also sets OnDownload, so that a poll does
+        /// not overwrite the fields btOK_Click filled.
         /// </summary>
         private void timer2_Tick(object sender, EventArgs e)
         {
@@ -604,6 +607,7 @@ namespace ZenviTo
                     int cacheLen = readdata[8];
                     int rowStartPos = 8;
                     int curr_row_cnt = 0;
+                    int curr_bad_cnt = 0;
                     for (int i = 0; i < cacheLen; ++i)
                     {
                         // Row layout: year, month (low 4 bits) with seconds low 4 bits (high 4
@@ -627,6 +631,7 @@ namespace ZenviTo
                             SysMsg.AddMsg(MSG_DateFormatErr + dtStr);
                             rowStartPos += 9;
                             ++ij;
+                            ++curr_bad_cnt;
                             continue;
                         }
                         int inCount = readdata[1 + rowStartPos + 5] | (readdata[1 + rowStartPos + 6] << 8);
@@ -659,10 +664,10 @@ namespace ZenviTo
 
                         ++ii;
                     }
-                    // Only rows actually written move the position on. A row that failed to parse
-                    // or write is requested again in the next round.
+                    // Rows written and rows with a bad date move the position on; only written rows
+                    // count as exported. A row that failed to write is requested again next time.
                     ImportReadLen += curr_row_cnt;
-                    ImportReadPos += curr_row_cnt;
+                    ImportReadPos += curr_row_cnt + curr_bad_cnt;
 
                     // The device cache is a ring of CACHEPOS_MAX slots. For example, position 749
                     // plus 5 rows gives 754 % 751 = 3.
@@ -1042,7 +1047,7 @@ namespace ZenviTo
                     this.lbImported.Text = "已导出数";
                     this.lbLanguage.Text = "Language:";
                     this.lbSysInfo.Text = "系统消息";
-                    this.Text = "计数器客户端";
+                    this.Text = "计数器客户端--" + GetVersionString();
                     this.btUpdate.Text = "读取配置";
                     this.btOK.Text = "写入配置";
                     this.cbChangeSave.Text = "动态保存";
@@ -1090,6 +1095,7 @@ namespace ZenviTo
                     MSG_ClrMsg2 = "清除缓存前需要先读取配置";
                     MSG_CacheCleanning = "清除缓存......";
                     MSG_EndSet = "【完成设置！】************";
+                    MSG_SetFail = "设置失败！";
                     MSG_DownloadParameter = "下载参数......";
                     MSG_CleanSuccess = "清除成功！";
                     MSG_CleanFail = "清除失败！";
@@ -1109,7 +1115,7 @@ namespace ZenviTo
                     this.lbImported.Text = "Exported";
                     this.lbLanguage.Text = "语言选择:";
                     this.lbSysInfo.Text = "System information";
-                    this.Text = "Counter Client";
+                    this.Text = "Counter Client--" + GetVersionString();
                     this.btUpdate.Text = "Read Config";
                     this.btOK.Text = "Write Config";
                     this.cbChangeSave.Text = "Dynamic save";
@@ -1156,6 +1162,7 @@ namespace ZenviTo
                     MSG_ClrMsg2 = "You need to read the configuration before clearing the cache.";
                     MSG_CacheCleanning = "Clear cache......";
                     MSG_EndSet = "【Finish setting！】************";
+                    MSG_SetFail = "Setting failed！";
                     MSG_DownloadParameter = "Download parameter......";
                     MSG_CleanSuccess = "Cleared successfully！";
                     MSG_CleanFail = "Clear failure！";

@@ -133,7 +133,7 @@ namespace ZenviTo
 
             if(!CheckOK(rdata))
                 return false;
-            _DevId = Convert.ToInt16(rdata.Substring(1, 4),16);
+            _DevId = Convert.ToInt32(rdata.Substring(1, 4),16);
             _Cmd = Convert.ToInt16(rdata.Substring(5, 2),16);
             Int16 dl = Convert.ToInt16(rdata.Substring(7, 2), 16);
             if (IsHalfLength) dl *= 2;

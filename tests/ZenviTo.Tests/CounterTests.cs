@@ -47,6 +47,11 @@ namespace ZenviTo.Tests
                 Assert.Equal("6", Ctl<TextBox>(form, "txtCacheLen").Text);
                 Assert.Equal("2", Ctl<TextBox>(form, "txtReadCache").Text);
                 Assert.Contains("查询成功！\r\n", Ctl<TextBox>(form, "txtMsg").Text);
+
+                // 计数器时钟是2月30日：日改为1
+                File.WriteAllText(counter, File.ReadAllText(counter).Replace("clock 24 1 5", "clock 24 2 30"));
+                Click(form, "btUpdate");
+                Assert.True(Until(() => Ctl<DateTimePicker>(form, "dtDevDateTime").Value.Date == new DateTime(2024, 2, 1)));
             }
         }
     
@@ -130,14 +135,15 @@ namespace ZenviTo.Tests
             }
 
             ClearExports();
-            NewCounter("24 2 1 8 0 1 1 2", "24 13 1 8 0 2 3 4", "24 2 1 8 0 3 5 6", "24 2 1 8 0 4 7 8");
+            counter = NewCounter("24 2 1 8 0 1 1 2", "24 13 1 8 0 2 3 4", "24 2 1 8 0 3 5 6", "24 2 1 8 0 4 7 8", "24 2 1 8 0 5 9 10", "24 2 1 8 0 6 11 12");
             using (MainForm form = Show())
             {
                 Export(form);
-                Assert.Equal(new[] { "datetime,In,Out", "2024-02-01 08:00:01,1,2", "2024-02-01 08:00:03,5,6", "2024-02-01 08:00:04,7,8" }, Csv("20240201"));
+                Assert.Equal(new[] { "datetime,In,Out", "2024-02-01 08:00:01,1,2", "2024-02-01 08:00:03,5,6", "2024-02-01 08:00:04,7,8", "2024-02-01 08:00:05,9,10", "2024-02-01 08:00:06,11,12" }, Csv("20240201"));
+                Assert.Equal(new[] { "6" }, Memory(counter, "exportpos"));
                 string msg = Ctl<TextBox>(form, "txtMsg").Text;
                 Assert.Contains("日期错误:2024-13-01 8:0:2\r\n", msg);
-                Assert.Contains("合格数据:3 条 不合格数据:1 条", msg);
+                Assert.Contains("合格数据:5 条 不合格数据:1 条", msg);
             }
         }
 

@@ -25,6 +25,10 @@ namespace ZenviTo.Tests
         {
             Assert.Equal("\u0002" + "0000230C1801050A141E" + "89" + "\u0003", new Command().SetTime(new DateTime(2024, 1, 5, 10, 20, 30)));
             Assert.Equal("\u0002" + "0000F000" + "F0" + "\u0003", new Command().GetVer());
+            // 设置时间之后读时间，不带上次的时间数据
+            Command cmd = new Command();
+            cmd.SetTime(new DateTime(2024, 1, 5, 10, 20, 30));
+            Assert.Equal("\u0002" + "00002300" + "23" + "\u0003", cmd.GetTime());
         }
 
         [Fact]
@@ -36,6 +40,9 @@ namespace ZenviTo.Tests
             Assert.Equal("", new Command().DataFromString(frame.Replace("89\u0003", "88\u0003")));
             // 0x93 的长度按字节计；cmd 上次构造的是 0x23 帧
             Assert.Equal("0A0B", cmd.DataFromString("\u0002" + "000193020A0B" + "AB" + "\u0003"));
+            // 设备号 0x8000 以上原样发回
+            cmd.DataFromString("\u0002" + "8001F000" + "71" + "\u0003");
+            Assert.Equal("\u0002" + "8001F000" + "71" + "\u0003", cmd.GetCmdData());
         }
 
         private static string HidDevices(bool withDevice)

@@ -20,7 +20,7 @@ namespace ZenviTo.Tests
             using (MainForm form = Open())
             {
                 Assert.True(form.Visible);
-                Assert.Equal("Counter Client", form.Text);
+                Assert.StartsWith("Counter Client--Ver ", form.Text);
                 Assert.Equal("Read Config", Ctl<Button>(form, "btUpdate").Text);
             }
         }
