@@ -55,7 +55,6 @@ namespace UsbLibrary
             // device path.
             int vid = Convert.ToInt16("5162", 16);
             int pid = Convert.ToInt16("510D", 16);
-            string strPath = string.Empty;
             string cs = string.Format("vid_{0:x4}&pid_{1:x4}", vid, pid);
 
             Guid gHid = HIDGuid;
@@ -117,7 +116,6 @@ namespace UsbLibrary
             // This product id differs from the one in GetHidDevs, so HidFined and OpenHid do not
             // report the devices opened here.
             int pid = Convert.ToInt16("5107", 16);
-            string strPath = string.Empty;
             string cs = string.Format("vid_{0:x4}&pid_{1:x4}", vid, pid);
 
             Guid gHid = HIDGuid;
@@ -169,7 +167,7 @@ namespace UsbLibrary
                         m_oFile = new FileStream(new SafeFileHandle(m_hHandle, false), FileAccess.ReadWrite, m_nInputReportLength, true);
                         result = true;
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
                         throw HIDDeviceException.GenerateWithWinError("Failed to get the detailed data from the hid.");
                     }
@@ -202,7 +200,6 @@ namespace UsbLibrary
 
         public bool SendData(byte[] btSend, ref string rtData)
         {
-            byte[] btStart = new byte[1] {0x00 };
             // The buffer holds 65 bytes: byte 0 stays 0 as the report ID, followed by 64 payload
             // bytes. The payload must fit in 64 bytes, because a longer one throws before the try
             // block.
@@ -232,7 +229,6 @@ namespace UsbLibrary
         public byte[] bSendData(string strSend)
         {
             byte[] btSend = ASCIIEncoding.ASCII.GetBytes(strSend);
-            byte[] btStart = new byte[1] { 0x00 };
             byte[] btBuf = new byte[65];
             for (int i = 0; i < btSend.Length; i++)
             {
@@ -251,7 +247,7 @@ namespace UsbLibrary
                 }
                 return frame;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return null;
             }
@@ -260,7 +256,6 @@ namespace UsbLibrary
         //外部调用函数
         public byte[] bSendData(byte[] btSend)
         { 
-            byte[] btStart = new byte[1] {0x00 };
             byte[] btBuf = new byte[65];
             for (int i = 0; i < btSend.Length; i++)
             {
@@ -277,7 +272,7 @@ namespace UsbLibrary
                 }
                 return frame;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return null;
             }

@@ -187,7 +187,6 @@ namespace ZenviTo
                 return;
             }
 
-            string str = "";
             progress = 10;
             SysMsg.AddMsg(MSG_DownloadParameter);
 
@@ -545,7 +544,6 @@ namespace ZenviTo
                 return;
             }
             OnDownload = true;
-            string str = "";
             progress = 10;
             SysMsg.AddMsg(MSG_StartDownload);
             int ii = 0;
@@ -733,7 +731,7 @@ namespace ZenviTo
             string logFileName = Path.Combine(SysMsg.CurrLogDirectory, SysMsg.CurrLogFileName);
             try
             {
-                Process proc = Process.Start(logFileName);
+                Process.Start(logFileName);
             }
             catch (Exception ex)
             {
@@ -793,7 +791,6 @@ namespace ZenviTo
                 return;
             }
 
-            string str = "";
             progress = 10;
             SysMsg.AddMsg(MSG_CacheCleanning);
             btSendDataBuf = new byte[64];
@@ -857,7 +854,6 @@ namespace ZenviTo
                 return;
             }
 
-            string str = "";
             progress = 10;
             SysMsg.AddMsg(MSG_CLrExporting);
             btSendDataBuf = new byte[64];
