@@ -359,7 +359,7 @@ namespace ZenviTo
                     cmbSpeed.SelectedIndex = Speed;
                     txtSn.Text = string.Format("{0:X}", currSN);
                     txtVer.Text = string.Format("{0}.{1}.{2}", vesion1, vesion2, vesion3);
-                    cbChangeSave.Checked = ChangeSave == 1 ? true : false;
+                    cbChangeSave.Checked = ChangeSave == 1;
                     dtDevDateTime.Value = devDt;
                 }
             }
@@ -612,7 +612,7 @@ namespace ZenviTo
                         // bits), day (low 5 bits) with seconds bits 4..5 (top 2 bits), minute,
                         // hour, then In and Out as 16-bit little-endian values. For example, 0x35
                         // and 0x4A give month 5 and day 10, and seconds 0x40>>2 | 3 = 19.
-                        int y = (int)readdata[1 + rowStartPos];
+                        int y = readdata[1 + rowStartPos];
                         int m = readdata[1 + rowStartPos + 1] & 0x0f;
                         int d = readdata[1 + rowStartPos + 2] & 0x1F;
                         int ss = (readdata[1 + rowStartPos + 2] & 0xC0) >> 2;
